@@ -1,0 +1,17 @@
+namespace WinFormConfigSoft
+{
+    public class STACHInfo
+    {
+        public int Id { get => id; set => id = value; }
+        public string ChannelName { get => channelName; set => channelName = value; }
+
+        public STACHInfo(int id,string channelName)
+        {
+            this.id = id;
+            this.channelName = channelName;
+        }
+        private int id;
+        private string channelName;
+
+    }
+}
