@@ -112,9 +112,9 @@ namespace WinFormConfigSoft
         /// </summary>
         public static string _currSelectMac = "";
         /// <summary>
-        /// 广播始终是这个IP
+        /// 广播IP，取自配置文件RadioIP，默认255.255.255.255
         /// </summary>
-        public static string _radioIP = "255.255.255.255";
+        public static string _radioIP = System.Configuration.ConfigurationManager.AppSettings["RadioIP"] ?? "255.255.255.255";
         /// <summary>
         /// 临时存储回应应答中的网卡信息
         /// </summary>

@@ -1,0 +1,66 @@
+using System;
+using System.Diagnostics;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace WinFormConfigSoft.Tests
+{
+    /// <summary>
+    /// One UI thread with a running message loop, as the program has: the forms are made and
+    /// touched on it, and the program's Invoke calls from its worker threads land on it.
+    /// </summary>
+    public static class Ui
+    {
+        private static Form host;
+
+        static Ui()
+        {
+            // The thread must not touch this class's static fields while this constructor runs.
+            var ready = new ManualResetEvent(false);
+            Form form = null;
+            var thread = new Thread(() =>
+            {
+                form = new Form();
+                var handle = form.Handle;
+                ready.Set();
+                Application.Run();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            ready.WaitOne();
+            host = form;
+        }
+
+        public static void Run(Action action)
+        {
+            host.Invoke(action);
+        }
+
+        public static T Run<T>(Func<T> func)
+        {
+            return (T)host.Invoke(func);
+        }
+
+        /// <summary>Polls a condition on the UI thread until it holds or the time is up.</summary>
+        public static bool WaitFor(Func<bool> condition, int milliseconds = 10000)
+        {
+            var watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < milliseconds)
+            {
+                if (Run(condition))
+                    return true;
+                Thread.Sleep(50);
+            }
+            return Run(condition);
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+    }
+}
