@@ -199,7 +199,8 @@ namespace WinFormConfigSoft
         {
             CRegEditCtl regLog = new CRegEditCtl();
             object Info = regLog.ReadRegedit("NetworkRadio", "NetWorkConfig");
-            if (Info != null)
+            // FrmMain stores an empty value when it could not read the network settings at start.
+            if (Info != null && Info.ToString().Trim() != "")
             {
                 var infoText = Info.ToString().Trim();
                 // Expects at least five comma fields; fewer throws an IndexOutOfRangeException.

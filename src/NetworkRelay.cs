@@ -494,12 +494,13 @@ namespace WinFormConfigSoft
                 // so the broadcast leaves through this card and replies come back to it. A card
                 // without an IPv4 address throws here and is skipped silently.
                 IPEndPoint ep = new IPEndPoint(IPAddress.Parse(cardInfo.IPv4List[0]), 0);
+                // The old receive thread is stopped while it still waits on the old socket: once
+                // that socket is closed it spins on exceptions, and aborting it then can crash
+                // Mono. It is restarted on the new socket.
+                StopRecThread();
                 if (udp != null)
                     udp.Close();
                 udp = new UdpClient(ep);
-                // The receive thread is restarted because the old one was blocked on the socket
-                // that was just closed.
-                StopRecThread();
                 CreateRecThread(); 
 
             }

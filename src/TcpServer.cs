@@ -381,11 +381,11 @@ namespace WinFormConfigSoft
 
                             FrmMain.assistant.GetDioInfo?.Invoke(strAddReturn);
                             NetworkRelay.ShowReply?.Invoke(mySocket, strAddReturn);
-                            FrmMain.assistant.ReplyDevice?.Invoke(mySocket, curMac, strAddReturn);
+                            NetworkRelay.ReplyDevACK?.Invoke(mySocket, curMac, strAddReturn);
                       }
                         else if (strAddReturn.Trim().Contains("+FILEINFO") || strAddReturn.Trim().Contains("OCCH_ALL") || strAddReturn.Trim().Contains("+STACH") || strAddReturn.Trim().Contains("+OCCH") || strAddReturn.Trim().Contains("+EXTFLASHSET"))
                         {
-                            FrmMain.assistant.IpPortMsgShow(strIpPort[0], Convert.ToInt32(strIpPort[1]), curMac, RealBuf);
+                            FrmMain.assistant.IpPortMsgShow?.Invoke(strIpPort[0], Convert.ToInt32(strIpPort[1]), curMac, RealBuf);
                             NetworkRelay.GetAudioNumber?.Invoke(strAddReturn);
 
                             if (strAddReturn.Trim().Contains("+EXTFLASHSET"))

@@ -14,35 +14,46 @@ namespace WinFormConfigSoft.Tests
     /// </summary>
     public static class Ui
     {
+        private static readonly object sync = new object();
         private static Form host;
 
-        static Ui()
+        /// <summary>
+        /// The UI thread is started here rather than in a static constructor: under Mono a thread
+        /// started from a static constructor sometimes never runs.
+        /// </summary>
+        private static Form Host()
         {
-            // The thread must not touch this class's static fields while this constructor runs.
-            var ready = new ManualResetEvent(false);
-            Form form = null;
-            var thread = new Thread(() =>
+            lock (sync)
             {
-                form = new Form();
-                var handle = form.Handle;
-                ready.Set();
-                Application.Run();
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
-            ready.WaitOne();
-            host = form;
+                if (host == null)
+                {
+                    var ready = new ManualResetEvent(false);
+                    Form form = null;
+                    var thread = new Thread(() =>
+                    {
+                        form = new Form();
+                        var handle = form.Handle;
+                        ready.Set();
+                        Application.Run();
+                    });
+                    thread.SetApartmentState(ApartmentState.STA);
+                    thread.IsBackground = true;
+                    thread.Start();
+                    ready.WaitOne();
+                    host = form;
+                }
+                return host;
+            }
         }
 
         public static void Run(Action action)
         {
-            host.Invoke(action);
+            Host().Invoke(action);
         }
 
         public static T Run<T>(Func<T> func)
         {
-            return (T)host.Invoke(func);
+            return (T)Host().Invoke(func);
         }
 
         /// <summary>Polls a condition on the UI thread until it holds or the time is up.</summary>

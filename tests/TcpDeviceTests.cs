@@ -1,0 +1,130 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using Xunit;
+
+namespace WinFormConfigSoft.Tests
+{
+    public class TcpDeviceTests
+    {
+        private static CDeviceInfo Device(string mac)
+        {
+            return FrmMain.LstDviceInfo.FirstOrDefault(x => x.MAC == mac);
+        }
+
+        /// <summary>The state a device list shows for a MAC: 3 online, 0 offline, null not listed.</summary>
+        private static object ShownState(Form page, string mac)
+        {
+            return Ui.Run(() =>
+            {
+                DataGridViewRow row = Ui.Find<DeviceListGrid>(page, "dgvOnList").FindRow(mac);
+                return row == null ? null : row.Cells["colIcon"].Tag;
+            });
+        }
+
+        [Fact]
+        public void ConnectedDeviceIsListedOnBothPagesAndWrittenForTheNextStart()
+        {
+            int port = ProgramSession.FreePort();
+            string folder;
+            using (var session = new ProgramSession(port))
+            using (var device = new RelayDevice("--server", "127.0.0.1:" + port, "--mac", "2C:AC:F7:9E:00:11", "--name", "Hall", "--interface", "2,2,0,1,1", "--dip", "127.0.0.1", "--dport", port.ToString()))
+            {
+                folder = session.Folder;
+                FrmRealTime realTime = session.Page<FrmRealTime>();
+                Assert.True(Ui.WaitFor(() => Equals(ShownState(realTime, "2C:AC:F7:9E:00:11"), 3)));
+                CDeviceInfo info = Device("2C:AC:F7:9E:00:11");
+                Assert.Equal("Hall", info.DeviceName);
+                Assert.Equal(2, info.OutputChNum);
+                Assert.Equal(1, info.AudioChNum);
+                Assert.Equal(port, info.DPort);
+
+                session.Menu("DeviceClick");
+                Assert.Equal(3, ShownState(session.Page<FrmDeviceManagement>(), "2C:AC:F7:9E:00:11"));
+
+                Assert.Contains("Hall,在线,127.0.0.1,", File.ReadAllText(session.DeviceFile));
+            }
+
+            using (var session = new ProgramSession(ProgramSession.FreePort(), folder))
+            {
+                CDeviceInfo info = Device("2C:AC:F7:9E:00:11");
+                Assert.Equal("Hall", info.DeviceName);
+                Assert.Equal("0", info.linkStat);
+                Assert.Equal(0, ShownState(session.Page<FrmRealTime>(), "2C:AC:F7:9E:00:11"));
+            }
+        }
+
+        [Fact]
+        public void SilentDeviceGoesOfflineWhileTalkingDeviceStaysOnline()
+        {
+            int port = ProgramSession.FreePort();
+            using (var session = new ProgramSession(port))
+            using (var silent = new RelayDevice("--server", "127.0.0.1:" + port, "--mac", "2C:AC:F7:9E:00:21", "--heartbeat", "0"))
+            using (var talking = new RelayDevice("--server", "127.0.0.1:" + port, "--mac", "2C:AC:F7:9E:00:22", "--heartbeat", "0.2"))
+            {
+                FrmRealTime realTime = session.Page<FrmRealTime>();
+                Assert.True(Ui.WaitFor(() => Equals(ShownState(realTime, "2C:AC:F7:9E:00:21"), 3) && Equals(ShownState(realTime, "2C:AC:F7:9E:00:22"), 3)));
+
+                // As if 29 of the 30 seconds had passed since each was last heard.
+                Device("2C:AC:F7:9E:00:21").RecDt = DateTime.Now.AddSeconds(-29);
+                Device("2C:AC:F7:9E:00:22").RecDt = DateTime.Now.AddSeconds(-29);
+
+                Assert.True(Ui.WaitFor(() => Equals(ShownState(realTime, "2C:AC:F7:9E:00:21"), 0), 5000));
+                Assert.True(silent.WaitForLine("disconnected"));
+                System.Threading.Thread.Sleep(1500);
+                Assert.Equal(3, ShownState(realTime, "2C:AC:F7:9E:00:22"));
+                Assert.Equal("3", Device("2C:AC:F7:9E:00:22").linkStat);
+            }
+        }
+
+        [Fact]
+        public void SettingsDialogSaveStartsTheListenerOnItsPort()
+        {
+            int port = ProgramSession.FreePort();
+            using (var session = new ProgramSession(0))
+            {
+                Assert.Null(FrmMain.assistant.TcpIp);
+                session.Menu("DeviceClick");
+                FrmDeviceManagement page = session.Page<FrmDeviceManagement>();
+                Ui.Run(() => page.BeginInvoke((MethodInvoker)(() => Ui.Find<Button>(page, "btnConfig").PerformClick())));
+                Assert.True(Ui.WaitFor(() => Application.OpenForms.OfType<FrmNetPortAndSerialPortConfig>().Any()));
+                FrmNetPortAndSerialPortConfig dialog = Ui.Run(() => Application.OpenForms.OfType<FrmNetPortAndSerialPortConfig>().First());
+                try
+                {
+                    Ui.Run(() =>
+                    {
+                        Ui.Find<TextBox>(dialog, "txtdPort").Text = port.ToString();
+                        Ui.Find<Button>(dialog, "btnNetSave").PerformClick();
+                    });
+                    Assert.Equal("保存成功！", Ui.Run(() => Ui.Find<Label>(dialog, "lblTips").Text));
+
+                    using (var client = new TcpClient("127.0.0.1", port))
+                    {
+                        var buffer = new byte[64];
+                        int read = client.GetStream().Read(buffer, 0, buffer.Length);
+                        Assert.Equal("AT+MAC=?\r\n", System.Text.Encoding.ASCII.GetString(buffer, 0, read));
+                    }
+                }
+                finally
+                {
+                    Ui.Run(() => dialog.Close());
+                }
+            }
+        }
+
+        [Fact]
+        public void HeartbeatIsAnsweredOnceTheTaskPageIsOpen()
+        {
+            int port = ProgramSession.FreePort();
+            using (var session = new ProgramSession(port))
+            using (var device = new RelayDevice("--server", "127.0.0.1:" + port, "--mac", "2C:AC:F7:9E:00:31", "--heartbeat", "0.5"))
+            {
+                Assert.True(Ui.WaitFor(() => Device("2C:AC:F7:9E:00:31") != null));
+                session.Menu("TimingClick");
+                Assert.True(device.WaitForLine("<- AT+ACK"));
+            }
+        }
+    }
+}
