@@ -8,7 +8,13 @@ TCP: the device is the client of the program's listener (--server HOST:PORT). It
 program's queries and sends a heartbeat "AT" every --heartbeat seconds (0: never). When the
 program closes the connection it connects again after a pause, as a device does.
 
-Every line received and sent is printed to stdout ("<- " received, "-> " sent).
+UDP (--udp): the device listens on port 5000 for frames "<target MAC>,<sender MAC>,<AT text>\r\n"
+addressed to it or to 00:00:00:00:00:00, and answers each AT line with "<its MAC>,<sender MAC>,
+<reply>\r\n": "AT" gives OK (discovery), "AT+KEY=?" gives "+KEY:value", and "AT+KEY=value" stores a
+setting and gives OK (ERROR for a key named in --refuse).
+
+Every line received and sent is printed to stdout ("<- " received, "-> " sent), and every setting
+that changes ("== KEY=value").
 """
 import argparse
 import socket
@@ -19,31 +25,38 @@ import time
 ENCODING = "gb2312"
 
 
+# The settings the program writes, over TCP (DIP, NAME) and over UDP (all of them).
+SETTABLE = ("OCMOD", "KPUPLOAD", "DHCP", "IP", "GATEWAY", "MASK", "MODEL", "HEART", "DYNPORT",
+            "DIP", "DPORT", "NAME", "NTPEN")
+
+
 class Device:
     """The device's state and its answers to AT lines (without the line ending)."""
 
     def __init__(self, args):
         self.mac = args.mac
-        self.name = args.name
-        self.interface = args.interface
-        self.dport = args.dport
-        self.dip = args.dip
+        self.state = {key: "" for key in SETTABLE}
+        self.state.update(MAC=args.mac, NAME=args.name, INTERFACE=args.interface, LINKSTAT="3",
+                          IP=args.ip, DPORT=str(args.dport), DIP=args.dip)
+        self.refused = set(args.refuse)
         self.lock = threading.Lock()
 
     def answer(self, line):
         """Returns the reply lines for one received line; an empty list sends nothing."""
         with self.lock:
+            if line == "AT":
+                return ["OK"]
             if line == "AT+ACK":
                 return []
-            queries = {
-                "AT+MAC=?": "+MAC:" + self.mac,
-                "AT+INTERFACE=?": "+INTERFACE:" + self.interface,
-                "AT+NAME=?": "+NAME:" + self.name,
-                "AT+DPORT=?": "+DPORT:" + str(self.dport),
-                "AT+DIP=?": "+DIP:" + self.dip,
-            }
-            if line in queries:
-                return [queries[line]]
+            if not line.startswith("AT+") or "=" not in line:
+                return ["ERROR"]
+            key, value = line[3:].split("=", 1)
+            if value == "?":
+                return ["+%s:%s" % (key, self.state[key])] if key in self.state else ["ERROR"]
+            if key in SETTABLE and key not in self.refused:
+                self.state[key] = value
+                log("==", key + "=" + value)
+                return ["OK"]
             return ["ERROR"]
 
 
@@ -103,6 +116,32 @@ class TcpSide:
             time.sleep(2)
 
 
+class UdpSide:
+    def __init__(self, device, port):
+        self.device = device
+        self.sock = socket.socket(socket.AF_INET, socket.SOCK_DGRAM)
+        self.sock.bind(("0.0.0.0", port))
+
+    def run(self):
+        while True:
+            data, address = self.sock.recvfrom(2048)
+            frame = data.decode(ENCODING, "replace")
+            # "<target MAC>,<sender MAC>," then the AT text
+            if len(frame) < 40 or frame[0] != "<":
+                continue
+            target, sender, text = frame[1:18], frame[21:38], frame[40:]
+            if target not in ("00:00:00:00:00:00", self.device.mac):
+                continue
+            for line in text.split("\r\n"):
+                line = line.strip()
+                if not line:
+                    continue
+                log("<-", line)
+                for reply in self.device.answer(line):
+                    self.sock.sendto(("<%s>,<%s>,%s\r\n" % (self.device.mac, sender, reply)).encode(ENCODING), address)
+                    log("->", reply)
+
+
 def main():
     parser = argparse.ArgumentParser(description=__doc__.splitlines()[0])
     parser.add_argument("--mac", default="2C:AC:F7:9E:00:01")
@@ -113,6 +152,9 @@ def main():
     parser.add_argument("--dip", default="127.0.0.1", help="destination IP the device reports")
     parser.add_argument("--server", help="HOST:PORT of the program's TCP listener")
     parser.add_argument("--heartbeat", type=float, default=5, help="seconds between heartbeats, 0 for none")
+    parser.add_argument("--ip", default="127.0.0.1", help="the device's own IP, as it reports it")
+    parser.add_argument("--udp", type=int, nargs="?", const=5000, help="answer UDP frames on this port (5000)")
+    parser.add_argument("--refuse", action="append", default=[], help="a setting key to answer with ERROR")
     args = parser.parse_args()
 
     device = Device(args)
@@ -120,8 +162,10 @@ def main():
     if args.server:
         host, port = args.server.rsplit(":", 1)
         threads.append(threading.Thread(target=TcpSide(device, host, int(port), args.heartbeat).run, daemon=True))
+    if args.udp:
+        threads.append(threading.Thread(target=UdpSide(device, args.udp).run, daemon=True))
     if not threads:
-        parser.error("nothing to do: give --server")
+        parser.error("nothing to do: give --server and/or --udp")
     for thread in threads:
         thread.start()
     try:

@@ -69,6 +69,17 @@ namespace WinFormConfigSoft.Tests
             return Run(condition);
         }
 
+        /// <summary>Raises CellClick on a row and then selects it, in the order Mono has them.</summary>
+        public static void ClickRow(DataGridView grid, int row)
+        {
+            Run(() =>
+            {
+                typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, row) });
+                grid.CurrentCell = grid.Rows[row].Cells[1];
+            });
+        }
+
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true)[0];
