@@ -8,6 +8,11 @@ TCP: the device is the client of the program's listener (--server HOST:PORT). It
 program's queries and sends a heartbeat "AT" every --heartbeat seconds (0: never). When the
 program closes the connection it connects again after a pause, as a device does.
 
+Tasks (over TCP): AT+FILEINFO0=? lists the audio files of --file; AT+AUTOCONT=0 lists the tasks
+(first those of --task), one "+AUTOCONT:<name>,[item],..." line each; =1,<name> deletes one;
+=2,<name>,<items>,[N:<total>,<index>] stores a saved task chunk by chunk; =3..7,<name> (run,
+restart, wait-stop, stop, exit) answer OK for a task the device holds and ERROR otherwise.
+
 UDP (--udp): the device listens on port 5000 for frames "<target MAC>,<sender MAC>,<AT text>\r\n"
 addressed to it or to 00:00:00:00:00:00, and answers each AT line with "<its MAC>,<sender MAC>,
 <reply>\r\n": "AT" gives OK (discovery), "AT+KEY=?" gives "+KEY:value", and "AT+KEY=value" stores a
@@ -17,6 +22,7 @@ Every line received and sent is printed to stdout ("<- " received, "-> " sent), 
 that changes ("== KEY=value").
 """
 import argparse
+import re
 import socket
 import sys
 import threading
@@ -39,7 +45,35 @@ class Device:
         self.state.update(MAC=args.mac, NAME=args.name, INTERFACE=args.interface, LINKSTAT="3",
                           IP=args.ip, DPORT=str(args.dport), DIP=args.dip)
         self.refused = set(args.refuse)
+        self.files = args.file
+        self.tasks = {}
+        for task in args.task:
+            name, items = split_task(task)
+            self.tasks[name] = items
+        self.chunks = {}
         self.lock = threading.Lock()
+
+    def autocont(self, value):
+        """AT+AUTOCONT=<code>[,<name>[,<items>]]"""
+        code, _, rest = value.partition(",")
+        if code == "0":
+            return ["+AUTOCONT:" + ",".join([name] + items) for name, items in self.tasks.items()] or ["+AUTOCONT:"]
+        if code == "2":
+            name, items = split_task(rest)
+            total, index = (int(x) for x in items[-1][3:-1].split(","))
+            if index == 0:
+                self.chunks[name] = []
+            self.chunks.setdefault(name, []).extend(items[:-1])
+            if index == total - 1:
+                self.tasks[name] = self.chunks.pop(name)
+                log("==", "TASK " + ",".join([name] + self.tasks[name]))
+            return ["OK"]
+        if rest not in self.tasks or code not in ("1", "3", "4", "5", "6", "7"):
+            return ["ERROR"]
+        if code == "1":
+            del self.tasks[rest]
+        log("==", "AUTOCONT=" + value)
+        return ["OK"]
 
     def answer(self, line):
         """Returns the reply lines for one received line; an empty list sends nothing."""
@@ -51,6 +85,10 @@ class Device:
             if not line.startswith("AT+") or "=" not in line:
                 return ["ERROR"]
             key, value = line[3:].split("=", 1)
+            if key == "FILEINFO0" and value == "?":
+                return ["+FILEINFO%d:%d,%s" % (n, n, f) for n, f in enumerate(self.files, 1)] or ["+FILEINFO0:"]
+            if key == "AUTOCONT":
+                return self.autocont(value)
             if value == "?":
                 return ["+%s:%s" % (key, self.state[key])] if key in self.state else ["ERROR"]
             if key in SETTABLE and key not in self.refused:
@@ -58,6 +96,12 @@ class Device:
                 log("==", key + "=" + value)
                 return ["OK"]
             return ["ERROR"]
+
+
+def split_task(text):
+    """"<name>,[item],[item]..." -> (name, ["[item]", ...])"""
+    cut = text.find(",[")
+    return text[:cut], re.findall(r"\[[^\]]*\]", text[cut:])
 
 
 def log(direction, text):
@@ -155,6 +199,8 @@ def main():
     parser.add_argument("--ip", default="127.0.0.1", help="the device's own IP, as it reports it")
     parser.add_argument("--udp", type=int, nargs="?", const=5000, help="answer UDP frames on this port (5000)")
     parser.add_argument("--refuse", action="append", default=[], help="a setting key to answer with ERROR")
+    parser.add_argument("--file", action="append", default=[], help="an audio file the device holds")
+    parser.add_argument("--task", action="append", default=[], help='a task the device holds: "name,[item],[item]..."')
     args = parser.parse_args()
 
     device = Device(args)

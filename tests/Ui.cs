@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -78,6 +79,21 @@ namespace WinFormConfigSoft.Tests
                     .Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, row) });
                 grid.CurrentCell = grid.Rows[row].Cells[1];
             });
+        }
+
+        /// <summary>Clicks a picture or label: the program's handlers take MouseEventArgs from them.</summary>
+        public static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+        }
+
+        /// <summary>Runs an action that opens a modal window, and returns the window once it shows.</summary>
+        public static T Modal<T>(Action open) where T : Form
+        {
+            Run(() => { Host().BeginInvoke(open); });
+            Assert.True(WaitFor(() => Application.OpenForms.OfType<T>().Any(f => f.Visible)), typeof(T).Name + " did not open");
+            return Run(() => Application.OpenForms.OfType<T>().Last(f => f.Visible));
         }
 
         public static T Find<T>(Control parent, string name) where T : Control
