@@ -1057,7 +1057,6 @@ namespace WinFormConfigSoft
             this.btnOpenSerialPort.TabIndex = 14;
             this.btnOpenSerialPort.Text = "打开串口";
             this.btnOpenSerialPort.UseVisualStyleBackColor = true;
-            this.btnOpenSerialPort.Visible = false;
             this.btnOpenSerialPort.Click += new System.EventHandler(this.btnOpenSerialPort_Click);
             // 
             // btnNetSave

@@ -13,6 +13,12 @@ Tasks (over TCP): AT+FILEINFO0=? lists the audio files of --file; AT+AUTOCONT=0 
 =2,<name>,<items>,[N:<total>,<index>] stores a saved task chunk by chunk; =3..7,<name> (run,
 restart, wait-stop, stop, exit) answer OK for a task the device holds and ERROR otherwise.
 
+Serial (--serial PATH): the device opens a pseudo-terminal and links PATH (such as /dev/ttyUSB9,
+a name Mono's SerialPort.GetPortNames lists) to it; the program opens PATH as its serial port
+(under stubs/libptymodem.so, see there). It answers the same AT lines, also AT+UART=? (--uart),
+AT+STACH0=? and AT+OCCH0=?. A command ends at its line ending or, without one, when the line has
+been idle for 50 ms.
+
 UDP (--udp): the device listens on port 5000 for frames "<target MAC>,<sender MAC>,<AT text>\r\n"
 addressed to it or to 00:00:00:00:00:00, and answers each AT line with "<its MAC>,<sender MAC>,
 <reply>\r\n": "AT" gives OK (discovery), "AT+KEY=?" gives "+KEY:value", and "AT+KEY=value" stores a
@@ -22,11 +28,16 @@ Every line received and sent is printed to stdout ("<- " received, "-> " sent), 
 that changes ("== KEY=value").
 """
 import argparse
+import atexit
+import os
 import re
+import select
+import signal
 import socket
 import sys
 import threading
 import time
+import tty
 
 ENCODING = "gb2312"
 
@@ -43,7 +54,7 @@ class Device:
         self.mac = args.mac
         self.state = {key: "" for key in SETTABLE}
         self.state.update(MAC=args.mac, NAME=args.name, INTERFACE=args.interface, LINKSTAT="3",
-                          IP=args.ip, DPORT=str(args.dport), DIP=args.dip)
+                          IP=args.ip, DPORT=str(args.dport), DIP=args.dip, UART=args.uart, STACH0="0", OCCH0="0")
         self.refused = set(args.refuse)
         self.files = args.file
         self.tasks = {}
@@ -160,6 +171,44 @@ class TcpSide:
             time.sleep(2)
 
 
+class SerialSide:
+    def __init__(self, device, path):
+        self.device = device
+        self.master, self.slave = os.openpty()
+        # The device keeps the far end open so that its end does not hang up while the program
+        # has the port closed.
+        tty.setraw(self.slave)
+        if os.path.lexists(path):
+            os.remove(path)
+        os.symlink(os.ttyname(self.slave), path)
+        atexit.register(os.remove, path)
+        log("--", "serial port %s -> %s" % (path, os.ttyname(self.slave)))
+
+    def handle(self, raw):
+        line = raw.decode(ENCODING, "replace").strip()
+        if not line:
+            return
+        log("<-", line)
+        replies = self.device.answer(line)
+        if replies:
+            os.write(self.master, "".join(r + "\r\n" for r in replies).encode(ENCODING))
+            for reply in replies:
+                log("->", reply)
+
+    def run(self):
+        buffer = b""
+        while True:
+            ready, _, _ = select.select([self.master], [], [], 0.05)
+            if ready:
+                buffer += os.read(self.master, 4096)
+                while b"\n" in buffer:
+                    raw, buffer = buffer.split(b"\n", 1)
+                    self.handle(raw)
+            elif buffer:
+                self.handle(buffer)
+                buffer = b""
+
+
 class UdpSide:
     def __init__(self, device, port):
         self.device = device
@@ -199,6 +248,8 @@ def main():
     parser.add_argument("--ip", default="127.0.0.1", help="the device's own IP, as it reports it")
     parser.add_argument("--udp", type=int, nargs="?", const=5000, help="answer UDP frames on this port (5000)")
     parser.add_argument("--refuse", action="append", default=[], help="a setting key to answer with ERROR")
+    parser.add_argument("--serial", help="a path to link to the device's serial port, such as /dev/ttyUSB9")
+    parser.add_argument("--uart", default="115200,8,1,N", help="baud rate,data bits,stop bits,parity it reports")
     parser.add_argument("--file", action="append", default=[], help="an audio file the device holds")
     parser.add_argument("--task", action="append", default=[], help='a task the device holds: "name,[item],[item]..."')
     args = parser.parse_args()
@@ -210,8 +261,11 @@ def main():
         threads.append(threading.Thread(target=TcpSide(device, host, int(port), args.heartbeat).run, daemon=True))
     if args.udp:
         threads.append(threading.Thread(target=UdpSide(device, args.udp).run, daemon=True))
+    if args.serial:
+        threads.append(threading.Thread(target=SerialSide(device, args.serial).run, daemon=True))
     if not threads:
-        parser.error("nothing to do: give --server and/or --udp")
+        parser.error("nothing to do: give --server, --udp and/or --serial")
+    signal.signal(signal.SIGTERM, lambda *_: sys.exit(0))
     for thread in threads:
         thread.start()
     try:

@@ -70,6 +70,9 @@ namespace WinFormConfigSoft.Tests
         {
             Ui.Run(() => Main.Close());
             FrmMain.assistant.Stop();
+            FrmMain.StopReadSerialDevThread();
+            FrmMain.spd.CloseSerialPort();
+            FrmMain.LstSerialDviceInfo.Clear();
             // The closed pages stay hooked to the program's static delegates; unhook them.
             foreach (FieldInfo field in typeof(NetworkRelay).GetFields(BindingFlags.Static | BindingFlags.Public))
                 if (typeof(Delegate).IsAssignableFrom(field.FieldType))

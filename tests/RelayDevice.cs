@@ -50,7 +50,9 @@ namespace WinFormConfigSoft.Tests
 
         public void Dispose()
         {
-            if (!process.HasExited)
+            // SIGTERM first, so that the stand-in removes the serial port link it made.
+            Process.Start("kill", process.Id.ToString()).WaitForExit();
+            if (!process.WaitForExit(3000))
                 process.Kill();
             process.WaitForExit();
             process.Dispose();
