@@ -97,6 +97,9 @@ namespace WinFormConfigSoft.Tests
                     Ui.Run(() => Ui.Click(Ui.Find<PictureBox>(page, button.Item1)));
                     Assert.True(device.WaitForLine("== AUTOCONT=" + button.Item2 + ",Alarm"));
                     Assert.True(Ui.WaitFor(() => Tips(page) == button.Item3));
+                    // TcpServer clears the pending command only after the tip shows; a click
+                    // sooner than that would lose its reply.
+                    Assert.True(Ui.WaitFor(() => TcpServer.cModel == ""));
                 }
 
                 // A task the device does not hold is refused.

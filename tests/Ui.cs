@@ -30,17 +30,31 @@ namespace WinFormConfigSoft.Tests
                 {
                     var ready = new ManualResetEvent(false);
                     Form form = null;
+                    Exception error = null;
                     var thread = new Thread(() =>
                     {
-                        form = new Form();
-                        var handle = form.Handle;
+                        // The test host swallows an exception on another thread, so it is handed
+                        // to the waiting test instead.
+                        try
+                        {
+                            form = new Form();
+                            var handle = form.Handle;
+                        }
+                        catch (Exception ex)
+                        {
+                            error = ex;
+                        }
                         ready.Set();
-                        Application.Run();
+                        if (error == null)
+                            Application.Run();
                     });
                     thread.SetApartmentState(ApartmentState.STA);
                     thread.IsBackground = true;
                     thread.Start();
-                    ready.WaitOne();
+                    if (!ready.WaitOne(60000))
+                        throw new TimeoutException("the UI thread did not start");
+                    if (error != null)
+                        throw new InvalidOperationException("the UI thread could not make a window", error);
                     host = form;
                 }
                 return host;
