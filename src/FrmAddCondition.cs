@@ -192,8 +192,8 @@ namespace WinFormConfigSoft
 
                 this.cbWorkingMode.Text = NetworkRelay.GetWorkingMode(tmpArr[0]);
                 string[] arrWeek = tmpArr[1].Split('|');
-                // 如果指令栏位数量大于1，则代表是周循环模式。反之则为单次执行模式
-                if (arrWeek.Length > 1)
+                // 星期栏为"7"则为单次执行模式，反之则是周循环模式（可只选一天）
+                if (tmpArr[1] != "7")
                 {
                     this.rbweekly.Checked = true;
                     this.InitWeek(arrWeek);
@@ -482,8 +482,8 @@ namespace WinFormConfigSoft
                 // 单次执行
                 if (this.rbSingle.Checked)
                 {
-                    // "7" stands in the day field for a single run. InitCondition relies on this
-                    // one-field form to tell single runs from weekly ones.
+                    // "7" stands in the day field for a single run. InitCondition relies on it to
+                    // tell single runs from weekly ones, which may hold a single day.
                     sb.Append("7,");
                     string dateTime = this.dtselector.Value.ToString().Replace("-","/");
                     sb.Append(dateTime);
@@ -510,8 +510,8 @@ namespace WinFormConfigSoft
                 // 工作模式
                 string mode = this.GetWorkingModelId(this.cbWorkingMode.Text.ToString());
                 sb.Append(mode + ",");
-                // Only the last character of the item text is used, so "DI3" gives "3".
-                string chanelIndex = this.cbSwitching.Text.Substring(this.cbSwitching.Text.Length - 1);
+                // The item text after "DI" is the channel, so "DI3" gives "3" and "DI12" gives "12".
+                string chanelIndex = this.cbSwitching.Text.Substring(2);
                 sb.Append(chanelIndex + ",");
                 // 有信号
                 if (this.ckYSignal.Checked)

@@ -903,14 +903,19 @@ namespace WinFormConfigSoft
                 {
                     taskCir += string.Format("{0},", this.dgvExecOutPut2.Rows[i].Cells["cMsg2"].Value);
                 }
-                // Drops the comma after the last item. This needs at least one item: with no loop
-                // count and three empty tables, taskCir is empty and Substring throws
-                // ArgumentOutOfRangeException.
+                // Drops the comma after the last item. This needs at least one item, so a task with
+                // no loop count and three empty tables is not saved.
+                if (string.IsNullOrEmpty(taskCir))
+                {
+                    MessageBox.Show("任务内容不能为空！", "语音播报");
+                    return;
+                }
                 taskCir = (taskCir.Substring(0, taskCir.Length - 1));
 
                 byte[] taskdata = MyConvert.StringToByteArray(taskCir);
-                // Total chunk count for the [N:total,index] tag. For example, 950 bytes / 400 =
-                // 2.375, rounded up to 3.
+                // At most this many chunks, for example 950 bytes / 400 = 2.375, rounded up to 3.
+                // A chunk can run past 400 bytes, so fewer may be built; the [N:total,index] tags
+                // take the number built.
                 double taskSeg = Convert.ToDouble(taskdata.Length) / 400;
 
                 taskSeg = Math.Ceiling(taskSeg);
@@ -942,14 +947,17 @@ namespace WinFormConfigSoft
                     if (taskdata.Length > 400 || i + 1 == taskMsgArr.Length)
                     {
                         // Each chunk is the save command prefix, then a run of bracketed items,
-                        // then ",[N:total,index]". The first chunk starts with '[' and keeps the
-                        // prefix's trailing comma. Later chunks start with the ',' left over from
-                        // the split, so the prefix comma is dropped to avoid doubling it.
-                        NetworkRelay._curSendCmdList.Add((j > 0 ? moreTaskMsg.Substring(0, moreTaskMsg.Length - 1) : moreTaskMsg) + cTaskStr + string.Format(",[N:{0},{1}]", taskSeg, j));
+                        // then ",[N:total,index]", added below. The first chunk starts with '[' and
+                        // keeps the prefix's trailing comma. Later chunks start with the ',' left
+                        // over from the split, so the prefix comma is dropped to avoid doubling it.
+                        NetworkRelay._curSendCmdList.Add((j > 0 ? moreTaskMsg.Substring(0, moreTaskMsg.Length - 1) : moreTaskMsg) + cTaskStr);
                         j++;
                         cTaskStr = "";
                     }
                 }
+                taskSeg = j;
+                for (int i = 0; i < j; i++)
+                    NetworkRelay._curSendCmdList[i] += string.Format(",[N:{0},{1}]", taskSeg, i);
                 // An empty curMac means the device is on the serial port, where each chunk is sent
                 // and its reply read in turn. Otherwise the device is found by MAC and reached
                 // over TCP.

@@ -18,13 +18,22 @@ namespace WinFormConfigSoft.Tests
         }
 
         /// <summary>Opens 任务管理 once the device is online; the page reads the first device's files and tasks.</summary>
-        private static FrmScheduledTask OpenTaskPage(ProgramSession session)
+        private static FrmScheduledTask OpenTaskPage(ProgramSession session, int tasks = 2)
         {
             Assert.True(Ui.WaitFor(() => FrmMain.LstDviceInfo.Any(x => x.MAC == Mac && x.linkStat == "3")));
             session.Menu("TimingClick");
             FrmScheduledTask page = session.Page<FrmScheduledTask>();
-            Assert.True(Ui.WaitFor(() => TaskNames(page).Length == 2));
+            Assert.True(Ui.WaitFor(() => TaskNames(page).Length == tasks));
             return page;
+        }
+
+        /// <summary>Opens the task editor on a listed task, as a double click on its row does.</summary>
+        private static FrmTaskManagementDetails EditTask(FrmScheduledTask page, string name)
+        {
+            SelectTask(page, name);
+            DataGridView tasks = Ui.Run(() => Ui.Find<DataGridView>(page, "dgvDevice"));
+            return Ui.Modal<FrmTaskManagementDetails>(() => typeof(FrmScheduledTask).GetMethod("dgvDevice_CellDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(page, new object[] { tasks, new DataGridViewCellEventArgs(1, 0) }));
         }
 
         private static string[] TaskNames(FrmScheduledTask page)
@@ -199,10 +208,7 @@ namespace WinFormConfigSoft.Tests
             using (var device = Device(port))
             {
                 FrmScheduledTask page = OpenTaskPage(session);
-                SelectTask(page, "Bell");
-                DataGridView tasks = Ui.Run(() => Ui.Find<DataGridView>(page, "dgvDevice"));
-                FrmTaskManagementDetails details = Ui.Modal<FrmTaskManagementDetails>(() => typeof(FrmScheduledTask).GetMethod("dgvDevice_CellDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(page, new object[] { tasks, new DataGridViewCellEventArgs(1, 0) }));
+                FrmTaskManagementDetails details = EditTask(page, "Bell");
                 Assert.Equal(new[] { "[DO:0,1,3,5,0,1]" }, Cells(details, "dgvExecOutPut", "cMsg"));
 
                 // The step opens in FrmNodeSelection with its values; a changed delay replaces it.
@@ -227,6 +233,72 @@ namespace WinFormConfigSoft.Tests
                 string[] sent = device.Lines.Where(l => l.StartsWith("<- AT+AUTOCONT=1,") || l.StartsWith("<- AT+AUTOCONT=2,")).ToArray();
                 Assert.Equal("<- AT+AUTOCONT=1,Bell", sent[0]);
                 Assert.Equal("<- AT+AUTOCONT=2,Bell2,[CYC:1],[T:3,1|2|3,08:00:00],[DO:0,1,3,8,0,1],[N:1,0]", sent[1]);
+            }
+        }
+
+        [Fact]
+        public void ConditionDialogKeepsAOneDayWeekAndATwoDigitInput()
+        {
+            int port = ProgramSession.FreePort();
+            using (var session = new ProgramSession(port))
+            using (var device = new RelayDevice("--server", "127.0.0.1:" + port, "--mac", Mac, "--interface", "2,12,0,1,2",
+                "--task", "\"Weekly,[CYC:1],[T:3,2,08:00:00],[DY:0,5]\""))
+            {
+                FrmTaskManagementDetails details = EditTask(OpenTaskPage(session, 1), "Weekly");
+
+                // A weekly condition on Tuesday alone opens as weekly, with its day and time.
+                FrmAddCondition condition = Ui.Modal<FrmAddCondition>(() => typeof(FrmTaskManagementDetails).GetMethod("dgvExecConditionsList_CellDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(details, new object[] { null, new DataGridViewCellEventArgs(0, 0) }));
+                Ui.Run(() =>
+                {
+                    Assert.True(Ui.Find<RadioButton>(condition, "rbweekly").Checked);
+                    Assert.True(Ui.Find<CheckBox>(condition, "ckWeek2").Checked);
+                    Ui.Find<Button>(condition, "btnConfirm").PerformClick();
+                });
+                Assert.Equal(new[] { "[T:3,2,08:00:00]" }, Cells(details, "dgvExecConditionsList", "aMsg"));
+
+                // The device has twelve inputs; DI12 is written as channel 12.
+                condition = Ui.Modal<FrmAddCondition>(() => Ui.Click(Ui.Find<PictureBox>(details, "btnAddCondition")));
+                Ui.Run(() =>
+                {
+                    Ui.Find<CheckBox>(condition, "ckSwitchingValue").Checked = true;
+                    Ui.Find<ComboBox>(condition, "cbSwitching").SelectedIndex = 11;
+                    Ui.Find<CheckBox>(condition, "ckYSignal").Checked = true;
+                    Ui.Find<Button>(condition, "btnConfirm").PerformClick();
+                });
+                Assert.Equal("[DI:3,12,1]", Cells(details, "dgvExecConditionsList", "aMsg")[1]);
+            }
+        }
+
+        [Fact]
+        public void SaveRefusesAnEmptyTaskAndAnnouncesTheChunksItSends()
+        {
+            // 806 bytes of items: the first chunk runs past 400 bytes and takes all but 391, so
+            // two chunks are sent.
+            string items = "[CYC:1]," + string.Join(",", Enumerable.Repeat("[DO:0,1,3,5,0,1]", 47));
+            int port = ProgramSession.FreePort();
+            using (var session = new ProgramSession(port))
+            using (var device = new RelayDevice("--server", "127.0.0.1:" + port, "--mac", Mac, "--task", "\"Long," + items + "\""))
+            {
+                FrmScheduledTask page = OpenTaskPage(session, 1);
+
+                FrmTaskManagementDetails details = Ui.Modal<FrmTaskManagementDetails>(() => Ui.Click(Ui.Find<PictureBox>(page, "btnAddTasks")));
+                Ui.Run(() =>
+                {
+                    Ui.Find<TextBox>(details, "txtTaskName").Text = "Empty";
+                    Ui.Find<TextBox>(details, "txtTaskLoopCount").Text = "";
+                });
+                Form refusal = Ui.Modal<Form>(() => Ui.Find<Button>(details, "btnSearch").PerformClick(), "语音播报");
+                Ui.Run(() => refusal.Close());
+                Ui.Run(() => details.Close());
+
+                details = EditTask(page, "Long");
+                Ui.Run(() => Ui.Find<Button>(details, "btnSearch").PerformClick());
+                Assert.True(device.WaitForLine("== TASK Long," + items));
+                string[] chunks = device.Lines.Where(l => l.StartsWith("<- AT+AUTOCONT=2,")).ToArray();
+                Assert.Equal(2, chunks.Length);
+                Assert.EndsWith(",[N:2,0]", chunks[0]);
+                Assert.EndsWith(",[N:2,1]", chunks[1]);
             }
         }
     }

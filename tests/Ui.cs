@@ -102,12 +102,12 @@ namespace WinFormConfigSoft.Tests
                 .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
         }
 
-        /// <summary>Runs an action that opens a modal window, and returns the window once it shows.</summary>
-        public static T Modal<T>(Action open) where T : Form
+        /// <summary>Runs an action that opens a modal window, and returns the window once it shows (the one titled so, when a title is given).</summary>
+        public static T Modal<T>(Action open, string title = null) where T : Form
         {
             Run(() => { Host().BeginInvoke(open); });
-            Assert.True(WaitFor(() => Application.OpenForms.OfType<T>().Any(f => f.Visible)), typeof(T).Name + " did not open");
-            return Run(() => Application.OpenForms.OfType<T>().Last(f => f.Visible));
+            Assert.True(WaitFor(() => Application.OpenForms.OfType<T>().Any(f => f.Visible && (title == null || f.Text == title))), typeof(T).Name + " did not open");
+            return Run(() => Application.OpenForms.OfType<T>().Last(f => f.Visible && (title == null || f.Text == title)));
         }
 
         public static T Find<T>(Control parent, string name) where T : Control
