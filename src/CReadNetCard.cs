@@ -48,6 +48,7 @@ namespace WinFormConfigSoft
                     }
                     Debug.Print("fMediaSubType:" + mediaSubTypeInt.ToString() + ",fPnpInstanceID:" + pnpInstanceID);
                     nci.fCardType = strCardType;
+                    myRegistryKey.Close();
                 }
                 nci.adapter.Id = networkInterface.Id;
                 nci.adapter.Name = networkInterface.Name.ToString();

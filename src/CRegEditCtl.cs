@@ -50,6 +50,7 @@ namespace WinFormConfigSoft
             {
                 Debug.Print("异常位置：CRegEditCtl ---->> GetDBPath，异常信息：{0}", eX.Message);
             }
+            KEY?.Close();
 
             return strRet;
         }
@@ -61,6 +62,7 @@ namespace WinFormConfigSoft
 
             RegistryKey myRegistryKey = Registry.CurrentUser;
             RegistryKey KEY = myRegistryKey.CreateSubKey("SOFTWARE\\" + strKeyName);
+            KEY.Close();
         }
         /// <summary>
         /// 修改注册表
@@ -75,6 +77,7 @@ namespace WinFormConfigSoft
             RegistryKey KEY = Regkey.OpenSubKey("SOFTWARE\\" + keyName, true);
 
             KEY.SetValue(name, tovalue);
+            KEY.Close();
         }
 
         /// <summary>
@@ -90,7 +93,8 @@ namespace WinFormConfigSoft
 
             if (KEY == null)
                 return null;
-            return KEY.GetValue(name);
+            using (KEY)
+                return KEY.GetValue(name);
         }
 
         #endregion

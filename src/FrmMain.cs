@@ -244,6 +244,9 @@ namespace WinFormConfigSoft
                     System.IO.StreamReader sr = new System.IO.StreamReader(sm, System.Text.Encoding.UTF8);
 
                     string strData = sr.ReadToEnd();
+                    // Closed as soon as the text is read, so a bad line below leaves no file open.
+                    sr.Close();
+                    sm.Close();
                     // One device per CRLF-separated line, with at least 12 comma-separated fields.
                     // Field 1 is not read, and field 6 (MAC) is the key that skips duplicates. A
                     // short line or a non-numeric count throws, and the catch ends the read, so
@@ -273,8 +276,6 @@ namespace WinFormConfigSoft
                             LstDviceInfo.Add(dt);
                         }
                     }
-                    sr.Close();
-                    sm.Close();
                 }
             }
             catch (Exception ex)

@@ -118,7 +118,8 @@ namespace WinFormConfigSoft
         /// </summary>
         public void InitCbDataBit()
         {
-            string[] dataBits = new string[] { "8", "9" };
+            // SerialPort takes 5 to 8 data bits.
+            string[] dataBits = new string[] { "8" };
             if (cbDataBit.Items.Count > 0) cbDataBit.Items.Clear();
             foreach (string dataBitItem in dataBits) cbDataBit.Items.Add(dataBitItem);
             if (cbDataBit.Items.Count > 0) cbDataBit.SelectedIndex = 0;
@@ -130,12 +131,12 @@ namespace WinFormConfigSoft
         public void InitCbStopBit()
         {
             if (cbStopBit.Items.Count > 0) cbStopBit.Items.Clear();
-            cbStopBit.Items.Add(StopBits.None.ToString());
+            // SerialPort does not take StopBits.None, so it is not offered.
             cbStopBit.Items.Add(StopBits.One.ToString());
             cbStopBit.Items.Add(StopBits.Two.ToString());
             cbStopBit.Items.Add(StopBits.OnePointFive.ToString());
-            // Index 1 is StopBits.One, so the order of the items above matters.
-            if (cbStopBit.Items.Count > 0) cbStopBit.SelectedIndex = 1;
+            // Index 0 is StopBits.One, so the order of the items above matters.
+            if (cbStopBit.Items.Count > 0) cbStopBit.SelectedIndex = 0;
         }
         #endregion
 
@@ -163,8 +164,8 @@ namespace WinFormConfigSoft
                         // cbNetCard_SelectedIndexChanged reads fields 1 and 2 after splitting on
                         // ':'.
                         NetworkRelay.cNetCardList.Add(item.adapter.Description.ToString() + ":" + item.IPv4List[0].ToString() + ":" + item.adapter.GatewayAddresses);
-                        // Tag is overwritten on every qualifying card, so it ends up holding the
-                        // last one, not the selected one.
+                        // Tag is overwritten on every qualifying card; cbNetCard_SelectedIndexChanged
+                        // sets it to the selected one.
                         cbNetCard.Tag = item.adapter.Description.ToString() + ":" + item.IPv4List[0].ToString();
                     }
                 }
@@ -263,10 +264,18 @@ namespace WinFormConfigSoft
             //判断端口IP是否改变
             if (txtdPort.Text != oldPort || txtdIP.Text != olddIp)
             {
+                // The port is read before the listener stops, so a port that is not a number
+                // leaves it running and nothing is saved.
+                int port;
+                if (!int.TryParse(txtdPort.Text.Trim(), out port))
+                {
+                    MessageBox.Show("请检查IP与端口的值！", "语音播报");
+                    return;
+                }
                 //停止
                 FrmMain.assistant.Stop();
                 //重启
-                FrmMain.assistant.Start(txtdIP.Text.Trim(), Convert.ToInt32(txtdPort.Text.Trim()));
+                FrmMain.assistant.Start(txtdIP.Text.Trim(), port);
             }
 
             //网络写文件
@@ -403,6 +412,8 @@ namespace WinFormConfigSoft
                         txtGateway.Text = item.Split(':')[2];
                     }
                 }
+                cbNetCard.Tag = selectNetCardName + ":" + txtdIP.Text;
+                ParsingNetCardInfo();
             }
         }
 

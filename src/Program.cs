@@ -87,6 +87,7 @@ namespace WinFormConfigSoft
         public static string cCheckBit = "";
         public static string cStrCmd = "";
         private static readonly object serialLock = new object();
+        private static readonly object logLock = new object();
         public SerialPortDebug()
         {
 
@@ -345,12 +346,13 @@ namespace WinFormConfigSoft
         public void SerialShowMsg(string msg, string type)
         {
             // Each message starts its own thread, and the text is appended only while
-            // NetworkRelay.LogStop is true.
+            // NetworkRelay.LogStop is true. The lock keeps two such threads from losing an entry.
             new Thread(new ThreadStart(() =>
             {
                 if (NetworkRelay.LogStop)
                 {
-                    FrmRealTime.Logs += string.Format("{0}  {1}：{2}", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff"), type, msg);
+                    lock (logLock)
+                        FrmRealTime.Logs += string.Format("{0}  {1}：{2}", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss fff"), type, msg);
                     NetworkRelay.ShowLogs?.Invoke(FrmRealTime.Logs);
                 }
             })).Start();

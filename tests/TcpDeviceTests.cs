@@ -24,6 +24,17 @@ namespace WinFormConfigSoft.Tests
             });
         }
 
+        /// <summary>The program's listener accepts a connection on the port and asks for the MAC.</summary>
+        private static void AssertListening(int port)
+        {
+            using (var client = new TcpClient("127.0.0.1", port))
+            {
+                var buffer = new byte[64];
+                int read = client.GetStream().Read(buffer, 0, buffer.Length);
+                Assert.Equal("AT+MAC=?\r\n", System.Text.Encoding.ASCII.GetString(buffer, 0, read));
+            }
+        }
+
         [Fact]
         public void ConnectedDeviceIsListedOnBothPagesAndWrittenForTheNextStart()
         {
@@ -99,13 +110,13 @@ namespace WinFormConfigSoft.Tests
                         Ui.Find<Button>(dialog, "btnNetSave").PerformClick();
                     });
                     Assert.Equal("保存成功！", Ui.Run(() => Ui.Find<Label>(dialog, "lblTips").Text));
+                    AssertListening(port);
 
-                    using (var client = new TcpClient("127.0.0.1", port))
-                    {
-                        var buffer = new byte[64];
-                        int read = client.GetStream().Read(buffer, 0, buffer.Length);
-                        Assert.Equal("AT+MAC=?\r\n", System.Text.Encoding.ASCII.GetString(buffer, 0, read));
-                    }
+                    // A port that is not a number is refused, and the listener keeps running.
+                    Ui.Run(() => Ui.Find<TextBox>(dialog, "txtdPort").Text = "60o2");
+                    Form refusal = Ui.Modal<Form>(() => Ui.Find<Button>(dialog, "btnNetSave").PerformClick(), "语音播报");
+                    Ui.Run(() => refusal.Close());
+                    AssertListening(port);
                 }
                 finally
                 {
