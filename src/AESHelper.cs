@@ -25,6 +25,8 @@ namespace WinFormConfigSoft
             rDel.Padding = PaddingMode.Zeros;
             ICryptoTransform cTransform = rDel.CreateEncryptor();
             byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
+            cTransform.Dispose();
+            rDel.Dispose();
             return resultArray;
         }
 
@@ -40,6 +42,8 @@ namespace WinFormConfigSoft
             rDel.Padding = PaddingMode.Zeros;
             ICryptoTransform cTransform = rDel.CreateEncryptor();
             byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
+            cTransform.Dispose();
+            rDel.Dispose();
             return resultArray;
         }
     }

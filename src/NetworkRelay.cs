@@ -483,13 +483,16 @@ namespace WinFormConfigSoft
 
             exeStatus = enExeStatus.RADIO;
             Debug.Print("SendRadio --> exeStatus = " + exeStatus.ToString());
-            // Discovery is addressed to the all-zero MAC with a plain "AT". Getting the card MAC
-            // also records the card in NetCardTemp, which later commands use as their source MAC.
-            string s = "<" + "00:00:00:00:00:00" + ">," +"<" + GetNetworkCardMac(cardInfo) + ">," + "AT" + "\r\n";
+            string s;
             
             byte[] sendBytes;
             try
             {
+                // Discovery is addressed to the all-zero MAC with a plain "AT". Getting the card
+                // MAC also records the card in NetCardTemp, which later commands use as their
+                // source MAC. A card without a hardware address (a tunnel card) throws here and is
+                // skipped silently.
+                s = "<" + "00:00:00:00:00:00" + ">," +"<" + GetNetworkCardMac(cardInfo) + ">," + "AT" + "\r\n";
                 // The socket is rebound to this card's first IPv4 address with an OS-chosen port,
                 // so the broadcast leaves through this card and replies come back to it. A card
                 // without an IPv4 address throws here and is skipped silently.
@@ -1518,11 +1521,13 @@ namespace WinFormConfigSoft
         {
             try
             {
-                Ping pingSender = new Ping();
-                // Waits up to 1000 ms. Any exception, such as a bad address, counts as
-                // unreachable.
-                PingReply reply = pingSender.Send(strIP,1000);
-                return reply.Status == IPStatus.Success;
+                using (Ping pingSender = new Ping())
+                {
+                    // Waits up to 1000 ms. Any exception, such as a bad address, counts as
+                    // unreachable.
+                    PingReply reply = pingSender.Send(strIP,1000);
+                    return reply.Status == IPStatus.Success;
+                }
             }
             catch
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -33,7 +34,8 @@ namespace WinFormConfigSoft
         public int SendCount { get; set; }
         public int ReceiveCount { get; set; }
 
-        public Dictionary<string, Socket> dicClient = new Dictionary<string, Socket>();
+        // The accept thread adds to it while other threads send through it.
+        public ConcurrentDictionary<string, Socket> dicClient = new ConcurrentDictionary<string, Socket>();
         public bool TcpServerRun = false;
         public Thread AcceptThread = null;
         public Dictionary<string, Thread> dicClientThread = new Dictionary<string, Thread>();
@@ -171,19 +173,20 @@ namespace WinFormConfigSoft
                 {
 
                     Socket newSocket = commSocket.Accept();//监听函数---------
-                    System.Diagnostics.Debug.Print(" ----->>>>> " + newSocket.RemoteEndPoint.ToString() + "：连接成功！");
 
                     if (newSocket == null) continue;
                     byte[] byRecv = Encoding.GetEncoding("GB2312").GetBytes("AT+MAC=?\r\n");
 
-                    newSocket.Send(byRecv);//指令
+                    // A client that is already gone fails here; the loop goes on accepting.
                     try
                     {
+                        System.Diagnostics.Debug.Print(" ----->>>>> " + newSocket.RemoteEndPoint.ToString() + "：连接成功！");
+                        newSocket.Send(byRecv);//指令
                         string ipPort = newSocket.RemoteEndPoint.ToString();
 
-                        if (dicClient.ContainsKey(ipPort)) dicClient.Remove(ipPort);
+                        if (dicClient.ContainsKey(ipPort)) dicClient.TryRemove(ipPort, out _);
 
-                        dicClient.Add(ipPort, newSocket);
+                        dicClient.TryAdd(ipPort, newSocket);
                     }
                     catch (Exception ex)
                     {
@@ -220,6 +223,10 @@ namespace WinFormConfigSoft
 
             List<string> lstMac = new List<string>();
             CDeviceInfo info = null;
+            // A reply can arrive in pieces: the decoder keeps the bytes of a character cut off at
+            // the end of a read, and rest the text after the last '\n', for the next read.
+            Decoder decoder = Encoding.GetEncoding("GB2312").GetDecoder();
+            string rest = "";
             while (true)
             {
                 try
@@ -235,8 +242,12 @@ namespace WinFormConfigSoft
                     }
                     byte[] RealBuf = new byte[bytes];
                     Array.Copy(read, RealBuf, bytes);
-                    string rData = Encoding.GetEncoding("GB2312").GetString(RealBuf);
+                    char[] chars = new char[decoder.GetCharCount(RealBuf, 0, bytes)];
+                    decoder.GetChars(RealBuf, 0, bytes, chars, 0);
+                    string rData = rest + new string(chars);
                     string[] tmp = rData.Split('\n');
+                    rest = tmp[tmp.Length - 1];
+                    tmp[tmp.Length - 1] = "";
 
                     foreach (string n in tmp)
                     {
@@ -357,19 +368,23 @@ namespace WinFormConfigSoft
                                 info.Port = Convert.ToInt32(strIpPortTemp[1]);
 
                                 info.linkStat = "3";
-                                CDeviceInfo InfoTemp = FrmMain.LstDviceInfo.FirstOrDefault(x => x.MAC == curMac);
-                                if (InfoTemp == null)
+                                // Two devices ending their handshake together add to the list one at a time.
+                                lock (FrmMain.LstDviceInfo)
                                 {
+                                    CDeviceInfo InfoTemp = FrmMain.LstDviceInfo.FirstOrDefault(x => x.MAC == curMac);
+                                    if (InfoTemp == null)
+                                    {
 
-                                    FrmMain.LstDviceInfo.Add(info);
-                                    DeviceInfoWrite(FrmMain.LstDviceInfo);
+                                        FrmMain.LstDviceInfo.Add(info);
+                                        DeviceInfoWrite(FrmMain.LstDviceInfo);
 
-                                    NetworkRelay.FrmRealTimeShowAutoConnectDevInfo?.Invoke(FrmMain.LstDviceInfo);
-                                    NetworkRelay.FrmDeviceInformationShowAutoConnectDevInfo?.Invoke(FrmMain.LstDviceInfo);
+                                        NetworkRelay.FrmRealTimeShowAutoConnectDevInfo?.Invoke(FrmMain.LstDviceInfo);
+                                        NetworkRelay.FrmDeviceInformationShowAutoConnectDevInfo?.Invoke(FrmMain.LstDviceInfo);
 
-                                    NetworkRelay.FrmScheduledTaskShowAutoConnecDevInfo?.Invoke(FrmMain.LstDviceInfo);
+                                        NetworkRelay.FrmScheduledTaskShowAutoConnecDevInfo?.Invoke(FrmMain.LstDviceInfo);
 
 
+                                    }
                                 }
 
                             }
@@ -415,6 +430,8 @@ namespace WinFormConfigSoft
                 catch (Exception ex)
                 {
                     System.Diagnostics.Debug.Print("异常位置：ClientReceiveBufThread  {0}", ex.Message);
+                    // The connection is no longer read, so it is closed and the device connects again.
+                    mySocket.Close();
                     return;
                 }
             }
@@ -683,11 +700,11 @@ namespace WinFormConfigSoft
 
         public void SendData(string ip, int port, byte[] buffer)
         {
-            if (!dicClient.ContainsKey(ip))
+            if (!dicClient.ContainsKey(ip + ":" + port.ToString()))
                 return;
 
 
-            dicClient[ip].Send(buffer);//数据发送api-----------
+            dicClient[ip + ":" + port.ToString()].Send(buffer);//数据发送api-----------
 
         }
 

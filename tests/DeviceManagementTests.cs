@@ -86,6 +86,40 @@ namespace WinFormConfigSoft.Tests
             }
         }
 
+        private static void Ip(string arguments)
+        {
+            using (var ip = System.Diagnostics.Process.Start("ip", arguments))
+                ip.WaitForExit();
+        }
+
+        [Fact]
+        public void DiscoveryPassesOverACardWithoutHardwareAddress()
+        {
+            // A tunnel card, as a VPN makes, has an IPv4 address and no hardware address; no
+            // device answers, so the scan at the start reaches it after the namespace's two cards.
+            // The program runs on its own here, with a home of its own: the test host would
+            // only report an exception left unhandled on the scan's thread, which ends the program.
+            Ip("tuntap add dev tun9 mode tun");
+            Ip("addr add 10.78.0.1/24 dev tun9");
+            string home = Path.Combine(Path.GetTempPath(), "wfcs-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(home);
+            var start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + typeof(FrmMain).Assembly.Location + "\"") { UseShellExecute = false, WorkingDirectory = home };
+            start.EnvironmentVariables["HOME"] = home;
+            try
+            {
+                using (var program = System.Diagnostics.Process.Start(start))
+                {
+                    // Each card is given a second.
+                    Assert.False(program.WaitForExit(6000));
+                    program.Kill();
+                }
+            }
+            finally
+            {
+                Ip("link del tun9");
+            }
+        }
+
         [Theory]
         [InlineData(null, "保存成功！")]
         [InlineData("NTPEN", "保存失败！")]

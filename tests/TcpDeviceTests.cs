@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -135,6 +137,89 @@ namespace WinFormConfigSoft.Tests
                 Assert.True(Ui.WaitFor(() => Device("2C:AC:F7:9E:00:31") != null));
                 session.Menu("TimingClick");
                 Assert.True(device.WaitForLine("<- AT+ACK"));
+            }
+        }
+
+        /// <summary>A device written out by hand: its replies are sent in the pieces given, each one on its own.</summary>
+        private sealed class HandDevice : IDisposable
+        {
+            private static readonly Encoding Text = Encoding.GetEncoding("GB2312");
+            private readonly TcpClient client;
+
+            public HandDevice(int port)
+            {
+                client = new TcpClient("127.0.0.1", port) { NoDelay = true };
+            }
+
+            /// <summary>What the program sends next; null when it sends nothing for 5 s.</summary>
+            public string Read()
+            {
+                if (!client.Client.Poll(5000000, SelectMode.SelectRead))
+                    return null;
+                var buffer = new byte[256];
+                int read = client.GetStream().Read(buffer, 0, buffer.Length);
+                return Text.GetString(buffer, 0, read);
+            }
+
+            public void Send(string reply, params int[] cuts)
+            {
+                byte[] bytes = Text.GetBytes(reply + "\r\n");
+                int from = 0;
+                foreach (int cut in cuts.Concat(new[] { bytes.Length }))
+                {
+                    client.GetStream().Write(bytes, from, cut - from);
+                    from = cut;
+                    Thread.Sleep(200);
+                }
+            }
+
+            public void Dispose()
+            {
+                client.Close();
+            }
+        }
+
+        [Fact]
+        public void RepliesSplitAcrossReadsAreJoinedIntoLines()
+        {
+            int port = ProgramSession.FreePort();
+            using (var session = new ProgramSession(port))
+            using (var device = new HandDevice(port))
+            {
+                Assert.Equal("AT+MAC=?\r\n", device.Read());
+                device.Send("+MAC:2C:AC:F7:9E:00:91", 3);
+                Assert.Equal("AT+INTERFACE=?\r\n", device.Read());
+                device.Send("+INTERFACE:2,2,0,1,1");
+                Assert.Equal("AT+NAME=?\r\n", device.Read());
+                // Cut inside the first character of the name, which takes two bytes.
+                device.Send("+NAME:大厅", 7);
+                Assert.Equal("AT+DPORT=?\r\n", device.Read());
+                device.Send("+DPORT:6002");
+                Assert.Equal("AT+DIP=?\r\n", device.Read());
+                device.Send("+DIP:127.0.0.1");
+                Assert.True(Ui.WaitFor(() => Device("2C:AC:F7:9E:00:91") != null));
+                Assert.Equal("大厅", Device("2C:AC:F7:9E:00:91").DeviceName);
+            }
+        }
+
+        [Fact]
+        public void ListenerDropsAConnectionItCannotReadAndKeepsAccepting()
+        {
+            int port = ProgramSession.FreePort();
+            using (var session = new ProgramSession(port))
+            {
+                // Clients that reset the connection as soon as it is made.
+                for (int i = 0; i < 20; i++)
+                    using (var client = new TcpClient { LingerState = new LingerOption(true, 0) })
+                        client.Connect("127.0.0.1", port);
+
+                using (var device = new HandDevice(port))
+                {
+                    Assert.Equal("AT+MAC=?\r\n", device.Read());
+                    // A MAC reply too short to read: the program closes the connection.
+                    device.Send("+MAC:2C:AC");
+                    Assert.Equal("", device.Read());
+                }
             }
         }
     }
