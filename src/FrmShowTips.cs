@@ -60,7 +60,8 @@ namespace WinFormConfigSoft
             // 271×156 form give (1649, 884).
             Location = new Point(x, y);
             TopMost = true;
-            AnimateWindow(this.Handle, 1000, AW_ACTIVE);
+            // A 1000 ms fade-in, to match the fade-out below.
+            AnimateWindow(this.Handle, 1000, AW_ACTIVE | AW_BLEND);
             // The 1000 ms fade-out plays before the window closes.
             this.FormClosing += (obj, arg) =>
             {

@@ -71,15 +71,20 @@ namespace WindowsFormsApp2
                     g.SmoothingMode = SmoothingMode.AntiAlias;
 
                     // 绘制一个和背景颜色相同的有一定宽度的弧形，用以覆盖非工作区的边框
-                    var path = this.CreateBorderPath(new Rectangle(0, 0, this.Width - 1, this.Height - 1), this.Radius);
-                    path.AddRectangle(new Rectangle(0, 0, this.Width - 1, this.Height - 1));
-                    path.CloseAllFigures();
-                    g.DrawPath(new Pen(this.BackColor), path);
-                    g.FillPath(new SolidBrush(this.BackColor), path);
+                    using (var path = this.CreateBorderPath(new Rectangle(0, 0, this.Width - 1, this.Height - 1), this.Radius))
+                    using (var pen = new Pen(this.BackColor))
+                    using (var brush = new SolidBrush(this.BackColor))
+                    {
+                        path.AddRectangle(new Rectangle(0, 0, this.Width - 1, this.Height - 1));
+                        path.CloseAllFigures();
+                        g.DrawPath(pen, path);
+                        g.FillPath(brush, path);
+                    }
 
                     // 绘制边框
-                    g.DrawPath(new Pen(CurrentBorderColor),
-                        CreateBorderPath(new Rectangle(0, 0, this.Width - 1, this.Height - 1), this.Radius));
+                    using (var pen = new Pen(CurrentBorderColor))
+                    using (var path = CreateBorderPath(new Rectangle(0, 0, this.Width - 1, this.Height - 1), this.Radius))
+                        g.DrawPath(pen, path);
 
                     g.Dispose();
                     ReleaseDC(m.HWnd, hDC);
@@ -131,12 +136,16 @@ namespace WindowsFormsApp2
         /// </summary>
         private void RefreshBorder()
         {
+            Color oldBorderColor = CurrentBorderColor;
             if (this.Focused) // 有焦点时
                 CurrentBorderColor = FocusBorderColor;
             else if (this.RectangleToScreen(this.ClientRectangle).Contains(Control.MousePosition)) // 鼠标进入时
                 CurrentBorderColor = EnterBorderColor;
             else // 正常状态
                 CurrentBorderColor = BorderColor;
+            // 颜色改变时重绘，使新边框颜色显示出来
+            if (CurrentBorderColor != oldBorderColor)
+                this.Invalidate();
         }
 
         #region 事件处理
