@@ -912,13 +912,7 @@ namespace WinFormConfigSoft
                 }
                 taskCir = (taskCir.Substring(0, taskCir.Length - 1));
 
-                byte[] taskdata = MyConvert.StringToByteArray(taskCir);
-                // At most this many chunks, for example 950 bytes / 400 = 2.375, rounded up to 3.
-                // A chunk can run past 400 bytes, so fewer may be built; the [N:total,index] tags
-                // take the number built.
-                double taskSeg = Convert.ToDouble(taskdata.Length) / 400;
-
-                taskSeg = Math.Ceiling(taskSeg);
+                byte[] taskdata;
                 // Splitting on ']' cuts after every item. For example, "[CYC:1],[DY:0,5]" gives
                 // "[CYC:1", ",[DY:0,5" and a trailing empty piece. The loop below puts the ']'
                 // back on every piece but the last, so no item is ever cut in two.
@@ -955,9 +949,10 @@ namespace WinFormConfigSoft
                         cTaskStr = "";
                     }
                 }
-                taskSeg = j;
+                // The [N:total,index] tags carry the number of chunks built. A chunk can run past 400
+                // bytes, so that can be fewer than the byte count divided by 400, rounded up.
                 for (int i = 0; i < j; i++)
-                    NetworkRelay._curSendCmdList[i] += string.Format(",[N:{0},{1}]", taskSeg, i);
+                    NetworkRelay._curSendCmdList[i] += string.Format(",[N:{0},{1}]", j, i);
                 // An empty curMac means the device is on the serial port, where each chunk is sent
                 // and its reply read in turn. Otherwise the device is found by MAC and reached
                 // over TCP.

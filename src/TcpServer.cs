@@ -184,9 +184,7 @@ namespace WinFormConfigSoft
                         newSocket.Send(byRecv);//指令
                         string ipPort = newSocket.RemoteEndPoint.ToString();
 
-                        if (dicClient.ContainsKey(ipPort)) dicClient.TryRemove(ipPort, out _);
-
-                        dicClient.TryAdd(ipPort, newSocket);
+                        dicClient[ipPort] = newSocket;
                     }
                     catch (Exception ex)
                     {

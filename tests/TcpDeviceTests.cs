@@ -29,12 +29,8 @@ namespace WinFormConfigSoft.Tests
         /// <summary>The program's listener accepts a connection on the port and asks for the MAC.</summary>
         private static void AssertListening(int port)
         {
-            using (var client = new TcpClient("127.0.0.1", port))
-            {
-                var buffer = new byte[64];
-                int read = client.GetStream().Read(buffer, 0, buffer.Length);
-                Assert.Equal("AT+MAC=?\r\n", System.Text.Encoding.ASCII.GetString(buffer, 0, read));
-            }
+            using (var device = new HandDevice(port))
+                Assert.Equal("AT+MAC=?\r\n", device.Read());
         }
 
         [Fact]
