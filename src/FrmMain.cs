@@ -1222,11 +1222,11 @@ namespace WinFormConfigSoft
                                 if (lst != null)
                                 {
                                     //+UART:115200,8,1,N
-                                    string[] axxx = str.Replace("+UART:", "").Trim().Split(',');
-                                    lst.BaudRate = Convert.ToInt32(axxx[0]);
-                                    lst.DataBit = Convert.ToInt32(axxx[1]);
-                                    lst.StopBit = axxx[2];
-                                    lst.CheckBit = axxx[3];
+                                    string[] uartFields = str.Replace("+UART:", "").Trim().Split(',');
+                                    lst.BaudRate = Convert.ToInt32(uartFields[0]);
+                                    lst.DataBit = Convert.ToInt32(uartFields[1]);
+                                    lst.StopBit = uartFields[2];
+                                    lst.CheckBit = uartFields[3];
                                     lst.IsOnLine = true;
                                     lst.SerialRecDt = DateTime.Now;
                                     LstSerialDviceInfo.Add(lst);

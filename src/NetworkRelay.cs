@@ -1206,10 +1206,10 @@ namespace WinFormConfigSoft
             string sendCmd = "<" + mac + ">,<" + GetLocalMAC(csni) + ">," + "AT+" + atCmd + "=" + getParam.Invoke() + "\r\n";
             
             Debug.Print(sendCmd);
-            byte[] asd = MyConvert.StringToByteArray(sendCmd);
+            byte[] sendBytes = MyConvert.StringToByteArray(sendCmd);
             if (!aesen)
             {
-                SendData(asd, ipe);
+                SendData(sendBytes, ipe);
             }
             else
             {
