@@ -797,7 +797,7 @@ namespace WinFormConfigSoft
                 var msg2 = FrmMain.spd.ManualSend(buffer);
                 NetworkRelay.ShowResultMsg?.Invoke(msg2,"ImplementTask",devInfo);
             }else{
-                ((TcpServer)FrmMain.assistant.TcpIp).sendData(devInfo.IP, devInfo.Port, str1,"ImplementTask",devInfo);
+                FrmMain.assistant.TcpIp.sendData(devInfo.IP, devInfo.Port, str1,"ImplementTask",devInfo);
             }
         }
         //停止任务
@@ -816,7 +816,7 @@ namespace WinFormConfigSoft
             }
             else
             {
-                ((TcpServer)FrmMain.assistant.TcpIp).sendData(devInfo.IP, devInfo.Port, str1,"StopTask",devInfo);
+                FrmMain.assistant.TcpIp.sendData(devInfo.IP, devInfo.Port, str1,"StopTask",devInfo);
             }
         }
         //编辑任务
@@ -896,7 +896,7 @@ namespace WinFormConfigSoft
             }
             else
             {
-                ((TcpServer)FrmMain.assistant.TcpIp).sendData(devInfo.IP, devInfo.Port, str1, "Reboot", devInfo);
+                FrmMain.assistant.TcpIp.sendData(devInfo.IP, devInfo.Port, str1, "Reboot", devInfo);
             }
         }
         //等待停止
@@ -915,7 +915,7 @@ namespace WinFormConfigSoft
             }
             else
             {
-                ((TcpServer)FrmMain.assistant.TcpIp).sendData(devInfo.IP, devInfo.Port, str1, "WaitStop", devInfo);
+                FrmMain.assistant.TcpIp.sendData(devInfo.IP, devInfo.Port, str1, "WaitStop", devInfo);
             }
         }
         //退出任务
@@ -934,7 +934,7 @@ namespace WinFormConfigSoft
             }
             else
             {
-                ((TcpServer)FrmMain.assistant.TcpIp).sendData(devInfo.IP, devInfo.Port, str1, "ExitTask", devInfo);
+                FrmMain.assistant.TcpIp.sendData(devInfo.IP, devInfo.Port, str1, "ExitTask", devInfo);
             }
         }
 
@@ -961,7 +961,7 @@ namespace WinFormConfigSoft
                         var msg2 = FrmMain.spd.ManualSend(buffer);
                         NetworkRelay.ShowResultMsg?.Invoke(msg2, "DelTask",devInfo);
                     }else{
-                        ((TcpServer)FrmMain.assistant.TcpIp).sendData(devInfo.IP, devInfo.Port, str1, "DelTask", devInfo);
+                        FrmMain.assistant.TcpIp.sendData(devInfo.IP, devInfo.Port, str1, "DelTask", devInfo);
                     }
                     break;
                 case "cEdit":

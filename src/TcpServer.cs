@@ -454,7 +454,7 @@ namespace WinFormConfigSoft
                         NetworkRelay.SendCmdIndex++;
                         if (NetworkRelay.SendCmdIndex < NetworkRelay._curSendCmdList.Count)
                         {
-                            ((TcpServer)FrmMain.assistant.TcpIp).sendData(currDevinfo.IP, currDevinfo.Port, NetworkRelay._curSendCmdList[NetworkRelay.SendCmdIndex] + "\r\n", "Issued", currDevinfo);
+                            FrmMain.assistant.TcpIp.sendData(currDevinfo.IP, currDevinfo.Port, NetworkRelay._curSendCmdList[NetworkRelay.SendCmdIndex] + "\r\n", "Issued", currDevinfo);
                         }
                         else
                         {
@@ -482,7 +482,7 @@ namespace WinFormConfigSoft
                     if (msg.Contains("OK"))
                     {
                         cModel = "";
-                        ((TcpServer)FrmMain.assistant.TcpIp).sendData(currDevinfo.IP, currDevinfo.Port, NetworkRelay._curSendCmdList[NetworkRelay.SendCmdIndex] + "\r\n", "Issued", currDevinfo);
+                        FrmMain.assistant.TcpIp.sendData(currDevinfo.IP, currDevinfo.Port, NetworkRelay._curSendCmdList[NetworkRelay.SendCmdIndex] + "\r\n", "Issued", currDevinfo);
 
                     }
                     break;
