@@ -164,16 +164,12 @@ namespace WinFormConfigSoft
                         // cbNetCard_SelectedIndexChanged reads fields 1 and 2 after splitting on
                         // ':'.
                         NetworkRelay.cNetCardList.Add(item.adapter.Description.ToString() + ":" + item.IPv4List[0].ToString() + ":" + item.adapter.GatewayAddresses);
-                        // Tag is overwritten on every qualifying card; cbNetCard_SelectedIndexChanged
-                        // sets it to the selected one.
-                        cbNetCard.Tag = item.adapter.Description.ToString() + ":" + item.IPv4List[0].ToString();
                     }
                 }
             }
             // This fires SelectedIndexChanged, which reads cNetCardList, so the list must be
-            // filled first.
+            // filled first. The handler sets Tag to the selected card and parses it.
             if (cbNetCard.Items.Count > 0) cbNetCard.SelectedIndex = 0;
-            ParsingNetCardInfo();
         }
 
         /// <summary>
