@@ -117,7 +117,8 @@ namespace WinFormConfigSoft
 
             // The list is emptied before the cache file is loaded, so entries are never duplicated
             // across loads.
-            LstDviceInfo.Clear();//清空列表
+            lock (LstDviceInfo)
+                LstDviceInfo.Clear();//清空列表
 
             // The delegates are set before the TCP assistant and serial port start, so the first
             // incoming messages can already be resolved to devices.
@@ -273,7 +274,8 @@ namespace WinFormConfigSoft
                             dt.AiChNum = Convert.ToInt32(lst[9]);
                             dt.TtsChNum = Convert.ToInt32(lst[10]);
                             dt.AudioChNum = Convert.ToInt32(lst[11]);
-                            LstDviceInfo.Add(dt);
+                            lock (LstDviceInfo)
+                                LstDviceInfo.Add(dt);
                         }
                     }
                 }
@@ -1301,8 +1303,13 @@ namespace WinFormConfigSoft
         private void StopUpdateControlThread()
         {
             if (UpdateControlThread == null) return;
-            UpdateControlThread.Abort();
+            // The loop ends once the field no longer names its thread, and the thread is waited
+            // for. Its last Invoke needs this UI thread, so messages are handled meanwhile. (An
+            // abort can crash Mono on Arm when it lands while the thread runs.)
+            Thread thread = UpdateControlThread;
             UpdateControlThread = null;
+            while (!thread.Join(10))
+                Application.DoEvents();
         }
 
         /// <summary>
@@ -1310,7 +1317,7 @@ namespace WinFormConfigSoft
         /// </summary>
         private void UpdateControl()
         {
-            while (true)
+            while (UpdateControlThread == Thread.CurrentThread)
             {
                 // Menu items are disabled only while exeStatus is SETDOWNFILEASK and enabled in
                 // every other state.
@@ -1349,8 +1356,8 @@ namespace WinFormConfigSoft
 
         private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // The thread is stopped before the form's handle goes away, so Invoke is not called on
-            // a disposed form.
+            // The thread is stopped and has ended before the form's handle goes away, so Invoke is
+            // not called on a disposed form.
             StopUpdateControlThread();
         }
     }
