@@ -76,11 +76,15 @@ namespace WinFormConfigSoft
         /// </summary>
         private void ShowDeviceInfo(string mac)
         {
-            CDeviceInfo info = FrmMain.LstDviceInfo.FirstOrDefault(x => x.MAC == mac);
-            if (info == null)
+            CDeviceInfo info;
+            lock (FrmMain.LstDviceInfo)
             {
-                info = NetworkRelay._dicCDviceInfo[mac];
-                FrmMain.LstDviceInfo.Add(info);
+                info = FrmMain.LstDviceInfo.FirstOrDefault(x => x.MAC == mac);
+                if (info == null)
+                {
+                    info = NetworkRelay._dicCDviceInfo[mac];
+                    FrmMain.LstDviceInfo.Add(info);
+                }
             }
             dgvOnList.ShowNetworkDevices(new List<CDeviceInfo>() { info });
         }

@@ -1274,7 +1274,12 @@ namespace WinFormConfigSoft
                 Thread.Sleep(100);  //循环的扫描间隔为 一百毫秒
                 if (FrmMain.LstDviceInfo.Count > 0)
                 {
-                    foreach (CDeviceInfo dev in FrmMain.LstDviceInfo)
+                    // Other threads add to and clear the list under its lock, so it is copied under
+                    // that lock and the copy is walked.
+                    CDeviceInfo[] devices;
+                    lock (FrmMain.LstDviceInfo)
+                        devices = FrmMain.LstDviceInfo.ToArray();
+                    foreach (CDeviceInfo dev in devices)
                     {
                         // Timed-out devices already marked "0" are only reported. Newly timed-out
                         // ones are marked "0" and lose their TCP connection first.

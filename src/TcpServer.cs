@@ -367,6 +367,9 @@ namespace WinFormConfigSoft
 
                                 info.linkStat = "3";
                                 // Two devices ending their handshake together add to the list one at a time.
+                                // The pages are told once the lock is let go: they wait for the UI thread,
+                                // which may itself be waiting for the lock.
+                                bool added = false;
                                 lock (FrmMain.LstDviceInfo)
                                 {
                                     CDeviceInfo InfoTemp = FrmMain.LstDviceInfo.FirstOrDefault(x => x.MAC == curMac);
@@ -375,14 +378,15 @@ namespace WinFormConfigSoft
 
                                         FrmMain.LstDviceInfo.Add(info);
                                         DeviceInfoWrite(FrmMain.LstDviceInfo);
-
-                                        NetworkRelay.FrmRealTimeShowAutoConnectDevInfo?.Invoke(FrmMain.LstDviceInfo);
-                                        NetworkRelay.FrmDeviceInformationShowAutoConnectDevInfo?.Invoke(FrmMain.LstDviceInfo);
-
-                                        NetworkRelay.FrmScheduledTaskShowAutoConnecDevInfo?.Invoke(FrmMain.LstDviceInfo);
-
-
+                                        added = true;
                                     }
+                                }
+                                if (added)
+                                {
+                                    NetworkRelay.FrmRealTimeShowAutoConnectDevInfo?.Invoke(FrmMain.LstDviceInfo);
+                                    NetworkRelay.FrmDeviceInformationShowAutoConnectDevInfo?.Invoke(FrmMain.LstDviceInfo);
+
+                                    NetworkRelay.FrmScheduledTaskShowAutoConnecDevInfo?.Invoke(FrmMain.LstDviceInfo);
                                 }
 
                             }
@@ -671,15 +675,17 @@ namespace WinFormConfigSoft
             RunFlag = false;
 
             Thread.Sleep(50);
-            if (commSocket != null)
-            {
-                commSocket.Close();
-                commSocket = null;
-            }
+            // The accept thread is stopped while it still waits on the listening socket: once that
+            // socket is closed it runs its error handling, and aborting it then can crash Mono.
             if (AcceptThread != null)
             {
                 AcceptThread.Abort();
                 AcceptThread = null;
+            }
+            if (commSocket != null)
+            {
+                commSocket.Close();
+                commSocket = null;
             }
 
             foreach (var clientSocket in dicClient.Values)
