@@ -42,7 +42,7 @@ namespace WinFormConfigSoft
             //将显示设备方法载入委托显示
             NetworkRelay.FrmScheduledTaskShowAutoConnecDevInfo = ShowAutoConnectDev;
             NetworkRelay.ShowAutoConnectSerialDev2 = ShowAutoConnectSerialDev2;
-            NetworkRelay.FrmScheduledTaskDeviceShow = UpdateFrmScheduledTaskDeviceShow;
+            NetworkRelay.FrmScheduledTaskDeviceShow = ShowTimeoutDevices;
             NetworkRelay.FrmScheduledRealResetDevStatus = FrmScheduledRealResetDevStatus;
             
             NetworkRelay.SerialPortShowDevTaskInfo = ScheduledTaskRead;
@@ -503,11 +503,27 @@ namespace WinFormConfigSoft
                 
         }
 
+        //超时检测线程刷新超时设备的状态；界面已关闭时Invoke抛出的异常只记录
+        private void ShowTimeoutDevices(List<CDeviceInfo> infos)
+        {
+            try
+            {
+                this.Invoke(new EventHandler(delegate (Object a, EventArgs b)
+                {
+                    UpdateFrmScheduledTaskDeviceShow(infos);
+                }));
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Debug.Print("异常位置：FrmScheduledTask ---->> ShowTimeoutDevices，异常信息：{0}", ex.Message);
+            }
+        }
+
         //用于将传进来的设备信息list在表格中定时更新其状态
         private void UpdateFrmScheduledTaskDeviceShow(List<CDeviceInfo> infos)
         {
             // This touches the grid with no Invoke, so callers must already be on the UI thread,
-            // as FrmScheduledRealResetDevStatus arranges.
+            // as FrmScheduledRealResetDevStatus and ShowTimeoutDevices arrange.
             if (infos.Count > 0)
             {
                 for (int i = 0; i < dgvOnList.Rows.Count; i++)
