@@ -71,6 +71,7 @@ namespace WinFormConfigSoft.Tests
             Ui.Run(() => Main.Close());
             FrmMain.assistant.Stop();
             FrmMain.StopReadSerialDevThread();
+            NetworkRelay.StopDeviceTimeoutThread();
             FrmMain.spd.CloseSerialPort();
             FrmMain.LstSerialDviceInfo.Clear();
             // The closed pages stay hooked to the program's static delegates; unhook them.
@@ -83,6 +84,11 @@ namespace WinFormConfigSoft.Tests
             for (int i = 0; i < Keys.Length; i++)
                 if (saved[i] != null)
                     registry.WriteRegedit("NetworkRadio", Keys[i], saved[i].ToString());
+            // Mono's drawing library frees the fonts of closed windows on the finalizer thread,
+            // which can fail while the UI thread draws: that is done here, while it is idle.
+            Main = null;
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
     }
 }

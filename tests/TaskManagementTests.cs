@@ -267,6 +267,8 @@ namespace WinFormConfigSoft.Tests
                     Ui.Find<Button>(condition, "btnConfirm").PerformClick();
                 });
                 Assert.Equal("[DI:3,12,1]", Cells(details, "dgvExecConditionsList", "aMsg")[1]);
+                // Closed as a user would: while it is open, the main window refuses to close.
+                Ui.Run(() => details.Close());
             }
         }
 
